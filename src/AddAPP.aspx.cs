@@ -69,6 +69,7 @@ public partial class manage_APP_AddAPP : CustomerPageAction
                 model.NodeID = Convert.ToInt32(LstNodes.SelectedValue);
                 model.Type = 0;
                 bll.Update(model);
+                createXMLFile();
                 function.JsAlert("修改成功！", "TemplateSetOfficial.aspx?type=" + Request["type"]);
             }
             else
@@ -79,6 +80,7 @@ public partial class manage_APP_AddAPP : CustomerPageAction
                     model.NodeID = Convert.ToInt32(TxtCom.Text);
                     model.Type = 1;
                     bll.Update(model);
+                    createXMLFile();
                     function.JsAlert("修改成功！", "TemplateSetOfficial.aspx?type=" + Request["type"]);
                 }
                 else
@@ -113,6 +115,7 @@ public partial class manage_APP_AddAPP : CustomerPageAction
                         model.AddTime = System.DateTime.Now;
                         model.Type = 0;
                         bll.Insert(model);
+                        createXMLFile();
                         Response.Write("<script>alert('添加成功！！！');location.href='TemplateSetOfficial.aspx';</script>");
                         LblMessage.Text = "";
                     }
@@ -126,6 +129,7 @@ public partial class manage_APP_AddAPP : CustomerPageAction
                             model.AddTime = System.DateTime.Now;
                             model.Type = 1;
                             bll.Insert(model);
+                            createXMLFile();
                             Response.Write("<script>alert('添加成功！！！');location.href='TemplateSetOfficial.aspx';</script>");
                             LblMessage.Text = "";
                         }
@@ -173,9 +177,9 @@ public partial class manage_APP_AddAPP : CustomerPageAction
         _name = _doc.CreateElement("gap:splash");
         _name.InnerXml = "/UploadFiles/" + Clearimg.Text;
         _widget.AppendChild(_name);
-        string path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + @"/App/" + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second;
+        string path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + model.Furl;
         System.IO.Directory.CreateDirectory(path);
-        string p = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + @"/App/" + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second + "/confing.xml";
+        string p = path + "/confing.xml";
         _doc.Save(p);
     }
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.Web;
+using System.Web.UI;
 using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
 using EvreTix.BLL;
 using EvreTix.Model;
 using EvreTix.Common;
@@ -29,7 +31,7 @@ public partial class App_Default : System.Web.UI.Page
                 {
                     if (bcons.Rows[n]["NodeID"].ToString().Equals(ID.ToString()))
                     {
-                        Response.Redirect("List.aspx?modeid=3&NodeID=" + ID + "&ID=" + DataConverter.CLng(Request.QueryString["ID"]));
+                        Response.Redirect("Photolook.aspx?modeid=3&NodeID=" + ID + "&ID=" + DataConverter.CLng(Request.QueryString["ID"]));
                     }
                 }
             }

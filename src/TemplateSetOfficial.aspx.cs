@@ -13,12 +13,12 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         B_Admin.CheckIsLogged();
-        GetTitle();
         id = DataConverter.CLng(Request.QueryString["delete"]);
         if (Request["delete"] != null)
         {
             bll.Del(id);
         }
+        GetTitle();
     }
     M_App mll = new M_App();
     B_App bll = new B_App();
@@ -67,7 +67,7 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
                 {
                     tempname = tempname.Replace("@author", HttpUtility.HtmlEncode(dt.Rows[j]["Author"].ToString()));
                 }
-                string tes = tempname.Replace("@action", "<a  rel=\"lightbox\"  alt=\"点击大图预览\"  href='/uploadfiles/" + HttpUtility.HtmlEncode(dt.Rows[j]["Clearimg"].ToString()) + "' title='" + HttpUtility.HtmlEncode(dt.Rows[j]["AppName"].ToString()) + "'> <img  alt=\"点击大图预览\" src='/App_Themes/AdminDefaultTheme/images/glassover.jpg'></a><a href='Default.aspx?NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "&ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "' target='_blank'>浏览</a> <a href='AddTemplate.aspx?ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "&Type=" + HttpUtility.HtmlEncode(dt.Rows[j]["Type"].ToString()) + " &NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "' style='margin:0px 5px;'>修改</a><a href='TemplateSetOfficial.aspx?delete=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "'><img src='../../Images/no.gif' alt='删除'/></a><br/><a href='https://build.phonegap.com/plans/free-adobeid' target='_blank' style='margin:0px 5px;'>PhoneGap</a><a href='http://app.shellbuilder.example/Apps/WebShell/' target='_blank' >追信</a>");
+                string tes = tempname.Replace("@action", "<a  rel=\"lightbox\"  alt=\"点击大图预览\"  href='/uploadfiles/" + HttpUtility.HtmlEncode(dt.Rows[j]["Clearimg"].ToString()) + "' title='" + HttpUtility.HtmlEncode(dt.Rows[j]["AppName"].ToString()) + "'> <img  alt=\"点击大图预览\" src='/App_Themes/AdminDefaultTheme/images/glassover.jpg'></a><a href='Default.aspx?NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "&ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "' target='_blank'>浏览</a> <a href='AddAPP.aspx?ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "&Type=" + HttpUtility.HtmlEncode(dt.Rows[j]["Type"].ToString()) + " &NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "' style='margin:0px 5px;'>修改</a><a href='TemplateSetOfficial.aspx?delete=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "'><img src='../../Images/no.gif' alt='删除'/></a><br/><a href='https://build.phonegap.com/plans/free-adobeid' target='_blank' style='margin:0px 5px;'>PhoneGap</a><a href='http://app.shellbuilder.example/Apps/WebShell/' target='_blank' >追信</a>");
                 if (i == pagesize / 2)
                 {
                     btables = btables + biaotou.Replace("@tables", tes);

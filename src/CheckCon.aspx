@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CheckCon.aspx.cs" Inherits="App_CheckCon" %>

@@ -1,0 +1,9 @@
+namespace EvreTix.Common
+{
+    /// <summary>
+    /// 后台页面基类
+    /// </summary>
+    public class CustomerPageAction : System.Web.UI.Page
+    {
+    }
+}

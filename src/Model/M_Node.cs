@@ -1,0 +1,7 @@
+namespace EvreTix.Model
+{
+    public class M_Node
+    {
+        public string NodeName { get; set; }
+    }
+}
