@@ -74,7 +74,7 @@ public partial class manage_APP_AddAPP : CustomerPageAction
             }
             else
             {
-                dt = b_content.Sel(Convert.ToInt32(TxtCom.Text));
+                dt = b_content.Sel(DataConverter.CLng(TxtCom.Text));
                 if (dt.Rows.Count > 0 && dt != null)
                 {
                     model.NodeID = Convert.ToInt32(TxtCom.Text);
@@ -121,7 +121,7 @@ public partial class manage_APP_AddAPP : CustomerPageAction
                     }
                     else
                     {
-                        dtss = b_content.Sel(Convert.ToInt32(TxtCom.Text));
+                        dtss = b_content.Sel(DataConverter.CLng(TxtCom.Text));
                         if (dtss.Rows.Count > 0 && dtss != null)
                         {
                             model.NodeID = Convert.ToInt32(TxtCom.Text);
@@ -153,29 +153,28 @@ public partial class manage_APP_AddAPP : CustomerPageAction
         XmlDocument _doc = new XmlDocument();
         _doc.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\" ?><widget xmlns =\"http://www.w3.org/ns/widgets\" xmlns:gap = \"http://phonegap.com/ns/1.0\"   id= \"com.phonegap.example\"  version= \"1.0.0\"></widget>");
         XmlNode root = _doc.DocumentElement;
-        XmlElement _widget = _doc.CreateElement("widget");
-        root.AppendChild(_widget);
+        XmlElement _widget = (XmlElement)root;
 
-        XmlElement _name = _doc.CreateElement("name");
-        _name.InnerXml = TextAppName.Text;
+        XmlElement _name = _doc.CreateElement("name", root.NamespaceURI);
+        _name.InnerText = TextAppName.Text;
         _widget.AppendChild(_name);
 
-        _name = _doc.CreateElement("description");
-        _name.InnerXml = Description.Text;
+        _name = _doc.CreateElement("description", root.NamespaceURI);
+        _name.InnerText = Description.Text;
         _widget.AppendChild(_name);
 
-        _name = _doc.CreateElement("author");
-        _name.InnerXml = Author.Text;
+        _name = _doc.CreateElement("author", root.NamespaceURI);
+        _name.InnerText = Author.Text;
         _widget.AppendChild(_name);
 
-        _name = _doc.CreateElement("icon");
-        _name.InnerXml = "/UploadFiles/" + Thumbnails.Text;
+        _name = _doc.CreateElement("icon", root.NamespaceURI);
+        _name.InnerText = "/UploadFiles/" + Thumbnails.Text;
         _name.SetAttribute("src", "icons/icon.png");
-        _name.SetAttribute("gap:role", "default");
+        _name.SetAttribute("role", root.GetNamespaceOfPrefix("gap"), "default");
         _widget.AppendChild(_name);
 
-        _name = _doc.CreateElement("gap:splash");
-        _name.InnerXml = "/UploadFiles/" + Clearimg.Text;
+        _name = _doc.CreateElement("gap:splash", root.GetNamespaceOfPrefix("gap"));
+        _name.InnerText = "/UploadFiles/" + Clearimg.Text;
         _widget.AppendChild(_name);
         string path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + model.Furl;
         System.IO.Directory.CreateDirectory(path);

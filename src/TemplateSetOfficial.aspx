@@ -3,11 +3,11 @@
 <html>
 <head runat="server"><meta charset="utf-8" /><title>应用管理</title></head>
 <body>
+<p><a href="AddAPP.aspx">添加应用</a></p>
+<table width="100%" border="0" cellpadding="0" cellspacing="0">
+  <asp:Literal ID="templatelist" runat="server" />
+</table>
 <form id="form1" runat="server">
-  <p><a href="AddAPP.aspx">添加应用</a></p>
-  <table width="100%" border="0" cellpadding="0" cellspacing="0">
-    <asp:Literal ID="templatelist" runat="server" />
-  </table>
   <p>共 <asp:Label ID="Allnum" runat="server" /> 个应用
     <asp:Label ID="Toppage" runat="server" /> <asp:Label ID="Nextpage" runat="server" />
     <asp:Label ID="Downpage" runat="server" /> <asp:Label ID="Endpage" runat="server" />

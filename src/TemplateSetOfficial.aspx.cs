@@ -13,8 +13,8 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         B_Admin.CheckIsLogged();
-        id = DataConverter.CLng(Request.QueryString["delete"]);
-        if (Request["delete"] != null)
+        id = DataConverter.CLng(Request.Form["delete"]);
+        if (Request.Form["delete"] != null && Request.Form["token"] == Session.SessionID)
         {
             bll.Del(id);
         }
@@ -40,7 +40,7 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
         if (dtss != null && dtss.Rows.Count > 0)
         {
             DataTable dt = dtss;  //获取datatable
-            int currpage = Convert.ToInt32(Request.QueryString["CurrentPage"]); //获取当前页数
+            int currpage = DataConverter.CLng(Request.Form["DropDownList1"] ?? Request.QueryString["CurrentPage"]); //获取当前页数
             int pagesize = 8;//每页显示数量
             if (currpage == 0)
                 currpage = 1;
@@ -67,7 +67,7 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
                 {
                     tempname = tempname.Replace("@author", HttpUtility.HtmlEncode(dt.Rows[j]["Author"].ToString()));
                 }
-                string tes = tempname.Replace("@action", "<a  rel=\"lightbox\"  alt=\"点击大图预览\"  href='/uploadfiles/" + HttpUtility.HtmlEncode(dt.Rows[j]["Clearimg"].ToString()) + "' title='" + HttpUtility.HtmlEncode(dt.Rows[j]["AppName"].ToString()) + "'> <img  alt=\"点击大图预览\" src='/App_Themes/AdminDefaultTheme/images/glassover.jpg'></a><a href='Default.aspx?NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "&ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "' target='_blank'>浏览</a> <a href='AddAPP.aspx?ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "&Type=" + HttpUtility.HtmlEncode(dt.Rows[j]["Type"].ToString()) + " &NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "' style='margin:0px 5px;'>修改</a><a href='TemplateSetOfficial.aspx?delete=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "'><img src='../../Images/no.gif' alt='删除'/></a><br/><a href='https://build.phonegap.com/plans/free-adobeid' target='_blank' style='margin:0px 5px;'>PhoneGap</a><a href='http://app.shellbuilder.example/Apps/WebShell/' target='_blank' >追信</a>");
+                string tes = tempname.Replace("@action", "<a  rel=\"lightbox\"  alt=\"点击大图预览\"  href='/uploadfiles/" + HttpUtility.HtmlEncode(dt.Rows[j]["Clearimg"].ToString()) + "' title='" + HttpUtility.HtmlEncode(dt.Rows[j]["AppName"].ToString()) + "'> <img  alt=\"点击大图预览\" src='/App_Themes/AdminDefaultTheme/images/glassover.jpg'></a><a href='Default.aspx?NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "&ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "' target='_blank'>浏览</a> <a href='AddAPP.aspx?ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "&Type=" + HttpUtility.HtmlEncode(dt.Rows[j]["Type"].ToString()) + " &NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "' style='margin:0px 5px;'>修改</a><form method='post' style='display:inline' onsubmit=\"return confirm('确定删除？')\"><input type='hidden' name='token' value='" + Session.SessionID + "'/><button name='delete' value='" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "'><img src='../../Images/no.gif' alt='删除'/></button></form><br/><a href='https://build.phonegap.com/plans/free-adobeid' target='_blank' style='margin:0px 5px;'>PhoneGap</a><a href='http://app.shellbuilder.example/Apps/WebShell/' target='_blank' >追信</a>");
                 if (i == pagesize / 2)
                 {
                     btables = btables + biaotou.Replace("@tables", tes);
@@ -83,7 +83,7 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
                 {
                     if (i > 0)
                     {
-                        int traw = pagesize - i;
+                        int traw = pagesize / 2 - i;
                         for (int k = 0; k < traw; k++)
                         {
                             btables = btables + biaotou.Replace("@tables", "");

@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using Xunit;
 
 // 通过 run.sh test 在 http://localhost:8080/ 上运行的站点测试；同一类中的测试依次运行
@@ -31,6 +32,14 @@ public class SiteTests
     static async Task<string> AddApp(HttpClient c, string name, string hids = "0", string node = "1", string content = "", string author = "", string page = "AddAPP.aspx")
     {
         var r = await PostBack(c, page, new() { ["TextAppName"] = name, ["Hids"] = hids, ["LstNodes"] = node, ["TxtCom"] = content, ["Author"] = author, ["ColorDefault"] = "#123456" }, "Button1");
+        return await r.Content.ReadAsStringAsync();
+    }
+
+    // 用列表页上带 token 的删除表单删除应用，返回回答的页面
+    static async Task<string> Delete(HttpClient c, string page, string id)
+    {
+        string token = Regex.Match(await c.GetStringAsync(page), "name='token' value='(\\w+)'").Groups[1].Value;
+        var r = await c.PostAsync(page, new FormUrlEncodedContent(new Dictionary<string, string> { ["token"] = token, ["delete"] = id }));
         return await r.Content.ReadAsStringAsync();
     }
 
@@ -83,8 +92,8 @@ public class SiteTests
     {
         var c = await Admin();
         string html = await c.GetStringAsync("TemplateSetOfficial.aspx");
-        for (Match m; (m = Regex.Match(html, "delete=(\\d+)'")).Success;)
-            html = await c.GetStringAsync("TemplateSetOfficial.aspx?delete=" + m.Groups[1].Value);
+        for (Match m; (m = Regex.Match(html, "name='delete' value='(\\d+)'")).Success;)
+            html = await Delete(c, "TemplateSetOfficial.aspx", m.Groups[1].Value);
         for (int i = 1; i <= 9; i++) await AddApp(c, "Page" + i, author: i == 1 ? "" : "张三");
         string first = await c.GetStringAsync("TemplateSetOfficial.aspx");
         Assert.Contains("名称：Page8</p>", first);
@@ -105,7 +114,10 @@ public class SiteTests
         var c = await Admin();
         await AddApp(c, "DeleteMe");
         string[] app = await Find(c, "DeleteMe");
-        Assert.DoesNotContain("名称：DeleteMe</p>", await c.GetStringAsync("TemplateSetOfficial.aspx?CurrentPage=" + app[2] + "&delete=" + app[1]));
+        string page = "TemplateSetOfficial.aspx?CurrentPage=" + app[2];
+        await c.GetAsync(page + "&delete=" + app[1]);
+        Assert.NotNull(await Find(c, "DeleteMe"));
+        Assert.DoesNotContain("名称：DeleteMe</p>", await Delete(c, page, app[1]));
         Assert.Null(await Find(c, "DeleteMe"));
     }
 
@@ -121,12 +133,17 @@ public class SiteTests
     public async Task Add_app_bound_to_content_writes_its_config()
     {
         var c = await Admin();
-        Assert.Contains("添加成功", await AddApp(c, "ContentApp", hids: "1", content: "3"));
+        Assert.Contains("添加成功", await AddApp(c, "ContentApp", hids: "1", content: "3", author: "张&李"));
         string[] app = await Find(c, "ContentApp");
         Assert.Equal("3", app[0]);
         string edit = await c.GetStringAsync("AddAPP.aspx?ID=" + app[1]);
         string furl = Regex.Match(edit, "id=\"Furl\" name=\"Furl\" value=\"(/App/\\d+)\"").Groups[1].Value;
-        Assert.Contains("<name>ContentApp</name>", await c.GetStringAsync(furl + "/confing.xml"));
+        XElement xml = XDocument.Parse(await c.GetStringAsync(furl + "/confing.xml")).Root;
+        XNamespace w = "http://www.w3.org/ns/widgets", gap = "http://phonegap.com/ns/1.0";
+        Assert.Equal("ContentApp", xml.Element(w + "name").Value);
+        Assert.Equal("张&李", xml.Element(w + "author").Value);
+        Assert.Equal("default", (string)xml.Element(w + "icon").Attribute(gap + "role"));
+        Assert.NotNull(xml.Element(gap + "splash"));
     }
 
     [Fact]
