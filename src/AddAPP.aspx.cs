@@ -178,7 +178,7 @@ public partial class manage_APP_AddAPP : CustomerPageAction
         _widget.AppendChild(_name);
         string path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + model.Furl;
         System.IO.Directory.CreateDirectory(path);
-        string p = path + "/confing.xml";
+        string p = path + "/config.xml";
         _doc.Save(p);
     }
 }

@@ -138,7 +138,7 @@ public class SiteTests
         Assert.Equal("3", app[0]);
         string edit = await c.GetStringAsync("AddAPP.aspx?ID=" + app[1]);
         string furl = Regex.Match(edit, "id=\"Furl\" name=\"Furl\" value=\"(/App/\\d+)\"").Groups[1].Value;
-        XElement xml = XDocument.Parse(await c.GetStringAsync(furl + "/confing.xml")).Root;
+        XElement xml = XDocument.Parse(await c.GetStringAsync(furl + "/config.xml")).Root;
         XNamespace w = "http://www.w3.org/ns/widgets", gap = "http://phonegap.com/ns/1.0";
         Assert.Equal("ContentApp", xml.Element(w + "name").Value);
         Assert.Equal("张&李", xml.Element(w + "author").Value);
