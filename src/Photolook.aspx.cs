@@ -56,7 +56,7 @@ public partial class App_PhotoLook : System.Web.UI.Page, IRequiresSessionState
             {
                 // Only the first row is used; its TableName and GeneralID select the single item
                 // shown in the detail view.
-                DataTable Cdt = bc.GetCopyContentByItemss(Ndt.Rows[0]["TableName"].ToString(), Convert.ToInt32(Ndt.Rows[0]["GeneralID"])); ;
+                DataTable Cdt = bc.GetContentByItems(Ndt.Rows[0]["TableName"].ToString(), Convert.ToInt32(Ndt.Rows[0]["GeneralID"]));
                 // With no matching content the detail view stays unbound and renders empty.
                 if (Cdt != null && Cdt.Rows.Count > 0)
                 {

@@ -25,10 +25,6 @@ namespace EvreTix.BLL
         {
             return SqlHelper.ExecuteTable("SELECT * FROM " + tableName + " WHERE GeneralID=@GeneralID", new NpgsqlParameter("GeneralID", generalId));
         }
-        public DataTable GetCopyContentByItemss(string tableName, int generalId)
-        {
-            return GetContentByItems(tableName, generalId);
-        }
         /// <summary>
         /// 栏目下的内容，stat 不为空时只取该状态，title 不为空时标题包含 title
         /// </summary>
