@@ -9,7 +9,7 @@
 </table>
 <form id="form1" runat="server">
   <p>共 <asp:Label ID="Allnum" runat="server" /> 个应用
-    <asp:Label ID="Toppage" runat="server" /> <asp:Label ID="Nextpage" runat="server" />
+    <asp:Label ID="Toppage" runat="server" /> <asp:Label ID="Prevpage" runat="server" />
     <asp:Label ID="Downpage" runat="server" /> <asp:Label ID="Endpage" runat="server" />
     页次：<asp:Label ID="Nowpage" runat="server" />/<asp:Label ID="PageSize" runat="server" />页
     转到第<asp:DropDownList ID="DropDownList1" runat="server" onchange="location.href='?CurrentPage='+this.value" />页</p>

@@ -67,24 +67,24 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
                 {
                     tempname = tempname.Replace("@author", HttpUtility.HtmlEncode(dt.Rows[j]["Author"].ToString()));
                 }
-                string tes = tempname.Replace("@action", "<a  rel=\"lightbox\"  alt=\"点击大图预览\"  href='/uploadfiles/" + HttpUtility.HtmlEncode(dt.Rows[j]["Clearimg"].ToString()) + "' title='" + HttpUtility.HtmlEncode(dt.Rows[j]["AppName"].ToString()) + "'> <img  alt=\"点击大图预览\" src='/App_Themes/AdminDefaultTheme/images/glassover.jpg'></a><a href='Default.aspx?NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "&ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "' target='_blank'>浏览</a> <a href='AddAPP.aspx?ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "&Type=" + HttpUtility.HtmlEncode(dt.Rows[j]["Type"].ToString()) + " &NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "' style='margin:0px 5px;'>修改</a><form method='post' style='display:inline' onsubmit=\"return confirm('确定删除？')\"><input type='hidden' name='token' value='" + Session.SessionID + "'/><button name='delete' value='" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "'><img src='../../Images/no.gif' alt='删除'/></button></form><br/><a href='https://build.phonegap.com/plans/free-adobeid' target='_blank' style='margin:0px 5px;'>PhoneGap</a><a href='http://app.shellbuilder.example/Apps/WebShell/' target='_blank' >追信</a>");
+                string cell = tempname.Replace("@action", "<a  rel=\"lightbox\"  alt=\"点击大图预览\"  href='/uploadfiles/" + HttpUtility.HtmlEncode(dt.Rows[j]["Clearimg"].ToString()) + "' title='" + HttpUtility.HtmlEncode(dt.Rows[j]["AppName"].ToString()) + "'> <img  alt=\"点击大图预览\" src='/App_Themes/AdminDefaultTheme/images/glassover.jpg'></a><a href='Default.aspx?NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "&ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "' target='_blank'>浏览</a> <a href='AddAPP.aspx?ID=" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "&Type=" + HttpUtility.HtmlEncode(dt.Rows[j]["Type"].ToString()) + " &NodeID=" + HttpUtility.HtmlEncode(dt.Rows[j]["NodeID"].ToString()) + "' style='margin:0px 5px;'>修改</a><form method='post' style='display:inline' onsubmit=\"return confirm('确定删除？')\"><input type='hidden' name='token' value='" + Session.SessionID + "'/><button name='delete' value='" + HttpUtility.HtmlEncode(dt.Rows[j]["ID"].ToString()) + "'><img src='../../Images/no.gif' alt='删除'/></button></form><br/><a href='https://build.phonegap.com/plans/free-adobeid' target='_blank' style='margin:0px 5px;'>PhoneGap</a><a href='http://app.shellbuilder.example/Apps/WebShell/' target='_blank' >追信</a>");
                 if (i == pagesize / 2)
                 {
-                    btables = btables + biaotou.Replace("@tables", tes);
+                    btables = btables + biaotou.Replace("@tables", cell);
                     btablelist = btablelist + tablelist.Replace("@table", btables);
                     btables = "";
                     i = 0;
                 }
                 else
                 {
-                    btables = btables + biaotou.Replace("@tables", tes);
+                    btables = btables + biaotou.Replace("@tables", cell);
                 }
                 if (j == lastindex - 1)
                 {
                     if (i > 0)
                     {
-                        int traw = pagesize / 2 - i;
-                        for (int k = 0; k < traw; k++)
+                        int blanks = pagesize / 2 - i;
+                        for (int k = 0; k < blanks; k++)
                         {
                             btables = btables + biaotou.Replace("@tables", "");
                         }
@@ -147,15 +147,15 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
         if (prevpage <= 0)
         {
             prevpage = 0;
-            this.Nextpage.Enabled = false;
+            this.Prevpage.Enabled = false;
         }
         else
         {
-            this.Nextpage.Enabled = true;
+            this.Prevpage.Enabled = true;
         }
 
         Toppage.Text = "<a href=?Currentpage=0&txtPage=" + MypagedDataSource.PageSize + ">首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + prevpage.ToString() + "&txtPage=" + MypagedDataSource.PageSize + ">上一页</a>";
+        Prevpage.Text = "<a href=?Currentpage=" + prevpage.ToString() + "&txtPage=" + MypagedDataSource.PageSize + ">上一页</a>";
         Downpage.Text = "<a href=?Currentpage=" + nextpage.ToString() + "&txtPage=" + MypagedDataSource.PageSize + ">下一页</a>";
         Endpage.Text = "<a href=?Currentpage=" + endpage.ToString() + "&txtPage=" + MypagedDataSource.PageSize + ">尾页</a>";
         Nowpage.Text = currPage.ToString();
