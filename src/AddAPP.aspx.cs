@@ -94,8 +94,7 @@ public partial class manage_APP_AddAPP : CustomerPageAction
         {
             if (TextAppName.Text.Trim() != null && TextAppName.Text.Trim() != "")
             {
-                DataTable dtss = new DataTable();
-                dtss = bll.SelByAppName(TextAppName.Text.Trim());
+                DataTable dtss = bll.SelByAppName(TextAppName.Text.Trim());
                 if (dtss.Rows.Count > 0)
                 {
                     LblMessage.Text = "<font color=red>此应用名称已存在，请重新输入！</font>";
@@ -152,28 +151,27 @@ public partial class manage_APP_AddAPP : CustomerPageAction
     {
         XmlDocument _doc = new XmlDocument();
         _doc.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\" ?><widget xmlns =\"http://www.w3.org/ns/widgets\" xmlns:gap = \"http://phonegap.com/ns/1.0\"   id= \"com.phonegap.example\"  version= \"1.0.0\"></widget>");
-        XmlNode root = _doc.DocumentElement;
-        XmlElement _widget = (XmlElement)root;
+        XmlElement _widget = _doc.DocumentElement;
 
-        XmlElement _name = _doc.CreateElement("name", root.NamespaceURI);
+        XmlElement _name = _doc.CreateElement("name", _widget.NamespaceURI);
         _name.InnerText = TextAppName.Text;
         _widget.AppendChild(_name);
 
-        _name = _doc.CreateElement("description", root.NamespaceURI);
+        _name = _doc.CreateElement("description", _widget.NamespaceURI);
         _name.InnerText = Description.Text;
         _widget.AppendChild(_name);
 
-        _name = _doc.CreateElement("author", root.NamespaceURI);
+        _name = _doc.CreateElement("author", _widget.NamespaceURI);
         _name.InnerText = Author.Text;
         _widget.AppendChild(_name);
 
-        _name = _doc.CreateElement("icon", root.NamespaceURI);
+        _name = _doc.CreateElement("icon", _widget.NamespaceURI);
         _name.InnerText = "/UploadFiles/" + Thumbnails.Text;
         _name.SetAttribute("src", "icons/icon.png");
-        _name.SetAttribute("role", root.GetNamespaceOfPrefix("gap"), "default");
+        _name.SetAttribute("role", _widget.GetNamespaceOfPrefix("gap"), "default");
         _widget.AppendChild(_name);
 
-        _name = _doc.CreateElement("gap:splash", root.GetNamespaceOfPrefix("gap"));
+        _name = _doc.CreateElement("gap:splash", _widget.GetNamespaceOfPrefix("gap"));
         _name.InnerText = "/UploadFiles/" + Clearimg.Text;
         _widget.AppendChild(_name);
         string path = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + model.Furl;

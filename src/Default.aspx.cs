@@ -25,14 +25,11 @@ public partial class App_Default : System.Web.UI.Page
         }
         if (bcons != null && bcons.Rows.Count > 0)
         {
-            if (bcons != null && bcons.Rows.Count > 0)
+            for (int n = 0; n < bcons.Rows.Count; n++)
             {
-                for (int n = 0; n < bcons.Rows.Count; n++)
+                if (bcons.Rows[n]["NodeID"].ToString().Equals(ID.ToString()))
                 {
-                    if (bcons.Rows[n]["NodeID"].ToString().Equals(ID.ToString()))
-                    {
-                        Response.Redirect("Photolook.aspx?modeid=3&NodeID=" + ID + "&ID=" + DataConverter.CLng(Request.QueryString["ID"]));
-                    }
+                    Response.Redirect("Photolook.aspx?modeid=3&NodeID=" + ID + "&ID=" + DataConverter.CLng(Request.QueryString["ID"]));
                 }
             }
 
@@ -52,7 +49,7 @@ public partial class App_Default : System.Web.UI.Page
     private void DataBind(string key = "")
     {
         PagedDataSource p = new PagedDataSource();
-        p.DataSource = nodeBll.GetAllList().DefaultView; ;
+        p.DataSource = nodeBll.GetAllList().DefaultView;
         p.AllowPaging = true;
         p.PageSize = 10;
         nodeRepeater.DataSource = p;

@@ -37,7 +37,7 @@ public partial class App_PhotoLook : System.Web.UI.Page, IRequiresSessionState
         {
             // A missing or empty modeid is treated as "0", which shows the parameter error
             // message.
-            string ModelId = string.IsNullOrEmpty(Request.QueryString["modeid"]) ? "0" : Request.QueryString["modeid"].ToString();
+            string ModelId = string.IsNullOrEmpty(Request.QueryString["modeid"]) ? "0" : Request.QueryString["modeid"];
             if (ModelId == "0")
             {
                 function.WriteErrMsg("参数出错");

@@ -31,15 +31,14 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
     /// </summary>
     public void GetTitle()
     {
-        DataTable dtss = bll.Sel();
+        DataTable dt = bll.Sel();
         string biaotou = "<td width=\"25%\">@tables</td>";
         string template = "<table width=\"156\" height=\"210\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\" class=\"Template_box\">\r\n              <tr>\r\n                    <td><table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n                    <tr>\r\n                      <td align=\"center\" bgcolor=\"#FFFFFF\"><table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n                          <tr>\r\n                            <td height=\"130\" align=\"center\">@Thumbnail</td>\r\n                          </tr>\r\n                          <tr>\r\n                            <td height=\"59\" align=\"center\" valign=\"top\"><p style='line-height:16px;'> 名称：@tempname</p>\r\n                                <p style='line-height:16px;'> 作者：@author</p>\r\n                                 <p style='line-height:16px;'>@action</p>\r\n                            </td>\r\n                          </tr>\r\n                        </table></td>\r\n                    </tr>\r\n                  </table></tr>\r\n\t\t\t\t  </table></td>";
         string tablelist = "<tr class=\"tdbg\" align=\"center\" style=\"height: 230px;\">@table</tr>";
         string btablelist = "";
 
-        if (dtss != null && dtss.Rows.Count > 0)
+        if (dt != null && dt.Rows.Count > 0)
         {
-            DataTable dt = dtss;  //获取datatable
             int currpage = DataConverter.CLng(Request.Form["DropDownList1"] ?? Request.QueryString["CurrentPage"]); //获取当前页数
             int pagesize = 8;//每页显示数量
             if (currpage == 0)
@@ -54,11 +53,10 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
             Page_list(dt, "", pagesize);
             string btables = "";//表格体
             int i = 1;
-            DataTable temp = new DataTable();
             for (int j = startindex; j < lastindex; j++)//循环数据库取出每页需要显示的数据
             {
                 string Thumbnail = template.Replace("@Thumbnail", "<a  class=\"lightbox\"  alt=\"点击大图预览\"  href='/uploadfiles/" + HttpUtility.HtmlEncode(dt.Rows[j]["Clearimg"].ToString()) + "' title='" + HttpUtility.HtmlEncode(dt.Rows[j]["AppName"].ToString()) + "'> <img  onmouseover=\"this.style.border='1px solid #9ac7f0';\" onmouseout=\"this.style.border='1px solid #eeeeee';\"  alt=\"点击大图预览\"  onerror=\"this.onerror=null;this.src='/Images/nopic.gif'\" style=\"width:124px;height:111px;\" src='/uploadfiles/" + HttpUtility.HtmlEncode(dt.Rows[j]["Thumbnails"].ToString()) + "'></a>");
-                string tempname = Thumbnail.Replace("@tempname", HttpUtility.HtmlEncode(dtss.Rows[j]["AppName"].ToString()));
+                string tempname = Thumbnail.Replace("@tempname", HttpUtility.HtmlEncode(dt.Rows[j]["AppName"].ToString()));
                 if (dt.Rows[j]["Author"].ToString() == "")
                 {
                     tempname = tempname.Replace("@author", "匿名");
@@ -101,16 +99,14 @@ public partial class App_TemplateSetOfficial : System.Web.UI.Page
     public void Page_list(DataTable Cll, string order, int pagesize)
     {   // pagesize是每页显示条数
         int currPage;
-        int currpage1 = 0;
         if (Request.Form["DropDownList1"] != null)
         {
-            currpage1 = DataConverter.CLng(Request.Form["DropDownList1"]);
+            currPage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            currpage1 = DataConverter.CLng(Request.QueryString["CurrentPage"]);
+            currPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
-        currPage = currpage1;
         if (currPage <= 0)
         {
             currPage = 1;
